@@ -1,0 +1,20 @@
+using Sytemex.V1.Base;
+
+namespace Sytemex.V1.Domain
+{
+    public class WriteSpeed : IWriteSpeed
+    {
+        #region inteface implementatuion: IWriteSpeed
+
+        public int Id { get; set; }
+        public string Name { get; set; }
+        public int Speed { get; set; }
+        
+        #endregion
+
+        public override string ToString()
+        {
+            return Name;
+        }
+    }
+}
