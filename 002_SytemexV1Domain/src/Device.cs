@@ -546,6 +546,7 @@ namespace Sytemex.V1.Domain
                         Marshal.FreeHGlobal(pcbRead);
 
                         Sender.Send(ActiveProject.Handle, WmMessages.WM_PROCESS_PROGRESS, ProcessKind.NotSet);
+                        success = true;
                         #endregion
                     }
                     else
@@ -698,12 +699,12 @@ namespace Sytemex.V1.Domain
                 }
 
                 IFsiDirectoryItem rootItem = fileSystemImage.Root;
-                // AddTree returns false on cancel. In that case dataStream stays null, but the
-                // method still returns true.
-                if (AddTree(project, project, rootItem))
+                // AddTree returns false on cancel, which is reported as the cancel.
+                if (!AddTree(project, project, rootItem))
                 {
-                    dataStream = fileSystemImage.CreateResultImage().ImageStream;
+                    throw new DeviceException(ExceptionType.Canceled);
                 }
+                dataStream = fileSystemImage.CreateResultImage().ImageStream;
                 fileSystemImage.Update -= new DFileSystemImage_EventHandler(FileSystemImage_Update);
             }
             catch (Exception ex)
@@ -933,7 +934,8 @@ namespace Sytemex.V1.Domain
 
                     // This erase object is released here because it is not part of the finally
                     // list.
-                    Marshal.ReleaseComObject(discFormatErase);
+                    if (Marshal.IsComObject(discFormatErase))
+                        Marshal.ReleaseComObject(discFormatErase);
                 }
 
                 var isoPathName = project.PathToWriteIso;
@@ -1183,7 +1185,7 @@ namespace Sytemex.V1.Domain
 
         public bool OnWinMessageProcessStatus(int msg, IntPtr wParam, IntPtr lParam, ref ProcessKind ProcessType, ref int ProgressRate, ref string message, ref string error)
         {
-            if (msg == WmMessages.WM_PROCESS_START)
+            if (msg == (int)WmMessages.WM_PROCESS_START)
             {
                 ProcessType = (ProcessKind)(int)lParam;
                 ProgressRate = 0;
@@ -1192,7 +1194,7 @@ namespace Sytemex.V1.Domain
                 else message = null;
                 return true;
             }
-            if (msg == WmMessages.WM_PROCESS_DONE)
+            if (msg == (int)WmMessages.WM_PROCESS_DONE)
             {
                 ProcessType = ProcessKind.NotSet;
                 ProgressRate = 100;
@@ -1201,7 +1203,7 @@ namespace Sytemex.V1.Domain
                 else error = null;
                 return true;
             }
-            if (msg == WmMessages.WM_PROCESS_PROGRESS)
+            if (msg == (int)WmMessages.WM_PROCESS_PROGRESS)
             {
                 ProcessType = (ProcessKind)(int)lParam;
                 if (wParam != IntPtr.Zero)
@@ -1284,7 +1286,7 @@ namespace Sytemex.V1.Domain
             {
                 foreach (object devObj in objects)
                 {
-                    if (devObj != null)
+                    if (devObj != null && Marshal.IsComObject(devObj))
                     {
                         // Every object passed in is released exactly once, so the same COM object
                         // must not be listed twice.

@@ -63,7 +63,7 @@ namespace Sytemex.V1.Domain
             }
             finally
             {
-                if (dm != null)
+                if (dm != null && Marshal.IsComObject(dm))
                     Marshal.ReleaseComObject(dm);
             }
             return true;

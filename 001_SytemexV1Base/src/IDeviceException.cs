@@ -1,0 +1,7 @@
+namespace Sytemex.V1.Base
+{
+	public interface IDeviceException
+	{
+		ExceptionType Type { get; }
+	}
+}

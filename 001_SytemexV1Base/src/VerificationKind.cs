@@ -1,0 +1,9 @@
+namespace Sytemex.V1.Base
+{
+	public enum VerificationKind
+	{
+		None = 0,
+		Quick = 1,
+		Full = 2
+	}
+}

@@ -1,0 +1,14 @@
+namespace Sytemex.V1.Domain
+{
+    public class Languages : ILanguages
+    {
+        #region inteface implementatuion: ILanguages
+
+        public string Name { get; set; }
+        public string NativeName { get; set; }
+        public string ISOCode { get; set; }
+        public string Culture { get; set; }
+
+        #endregion
+    }
+}

@@ -1,0 +1,13 @@
+namespace Sytemex.V1.Domain
+{
+    public class Themes : IThemes
+    {
+        #region inteface implementatuion: IThemes
+
+        public string Name { get; set; }
+        public string Path { get; set; }
+        public string imName { get; set; }
+
+        #endregion
+    }
+}
