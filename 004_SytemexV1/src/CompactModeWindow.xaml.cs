@@ -655,7 +655,7 @@ namespace Sytemex.V1
                 ProcessKind processKind = ProcessKind.None; 
                 // A false return means the message is not a device status message. Such messages
                 // pass through untouched and stay unhandled.
-                if (SytemexApplication.ActiveDevice.OnWinMessageProcessStatus(msg, wParam, lParam, out processKind, out rate, out message, out error))
+                if (SytemexApplication.ActiveDevice.OnWinMessageProcessStatus(msg, wParam, lParam, ref processKind, ref rate, ref message, ref error))
                 {
                     if (processKind == ProcessKind.Burning)
                     {

@@ -314,13 +314,13 @@ namespace Sytemex.V1
 					while (string.IsNullOrEmpty(SytemexApplication.ActiveProject.PathToCreateIso))
 					{
 						bool saveFileResult = false;
-						string pathToExportIso = WPFUIHelper.SaveFile(Properties.Resources.toISOFileSave, Properties.Resources.IsoFilter, ref saveFileResult);
+						string pathToExportIso = WPFUIHelper.SaveFile(Properties.Resources.toISOFileSave, Properties.Resources.IsoFilter, out saveFileResult);
 						if (!saveFileResult)
 						{
 							return;
 						}
 						SytemexApplication.ActiveProject.PathToCreateIso = pathToExportIso;
-						if (Convector.getFreeSpace(pathToExportIso) < SelectedSourceDevice.OccupiedSpaceInt)
+						if ((long)Convector.getFreeSpace(pathToExportIso) < SelectedSourceDevice.OccupiedSpaceInt)
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.NoHDDSpace, this, WPFUIHelper.OkOrCancel.OK);
 							return;
@@ -370,7 +370,7 @@ namespace Sytemex.V1
 							return;
 						}
 						long MinSize = (SelectedSourceDevice.SizeInt) - (SelectedSourceDevice.AvailableSizeInt);
-						if (Convector.getFreeSpace(dir) < MinSize)
+						if ((long)Convector.getFreeSpace(dir) < MinSize)
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.NotEnoughSpace, this, WPFUIHelper.OkOrCancel.OK);
 						}

@@ -31,6 +31,8 @@ namespace Sytemex.V1.Controls {
         Create = 9,
         [TitleAttribute("Downloading...")]
         Download = 10,
+        [TitleAttribute("Choose where and for which disc images are made")]
+        Options = 11,
     }
     /// <summary>
     /// <code>CompactModeCommandButtonKind</code> - this set of possible command buttons of the compact mode window
@@ -41,6 +43,7 @@ namespace Sytemex.V1.Controls {
         /// </summary>
         NoDisk,
         StartBirn,
+        StartCopy,
         Stop,
         EjectDisk,
         Error

@@ -1,0 +1,6 @@
+namespace Sytemex.V1.View
+{
+    public interface IQuickStartWindow : IWindow
+    {
+    }
+}
