@@ -96,12 +96,11 @@ namespace Sytemex.V1.Base
             return this;
         }
 
-        private void Add(string path, object content, long length)
+        /// <summary>
+        /// Counts a file that has been added to the builder and reports it.
+        /// </summary>
+        private void Added(string path, long length)
         {
-            if (content is byte[])
-                builder.AddFile(path, (byte[])content);
-            else
-                builder.AddFile(path, (string)content);
             FileCount++;
             usedBytes += length;
             if (Update != null)
@@ -131,7 +130,8 @@ namespace Sytemex.V1.Base
             {
                 var content = new MemoryStream();
                 ComStream.CopyAll(fileData, content);
-                image.Add(path + name, content.ToArray(), content.Length);
+                image.builder.AddFile(path + name, content.ToArray());
+                image.Added(path + name, content.Length);
             }
 
             public void AddDirectory(string name)
@@ -151,7 +151,10 @@ namespace Sytemex.V1.Base
                 foreach (var dir in Directory.GetDirectories(sourceDirectory))
                     target.AddTree(dir, true);
                 foreach (var file in Directory.GetFiles(sourceDirectory))
-                    image.Add(target.path + Path.GetFileName(file), file, new FileInfo(file).Length);
+                {
+                    image.builder.AddFile(target.path + Path.GetFileName(file), file);
+                    image.Added(target.path + Path.GetFileName(file), new FileInfo(file).Length);
+                }
             }
         }
     }
