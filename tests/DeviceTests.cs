@@ -9,15 +9,6 @@ namespace Sytemex.V1.Tests
 {
     public class DeviceTests
     {
-        private static ProjectViewP Project(string source)
-        {
-            var project = new ProjectViewP { Label = "DATA" };
-            project.Items.Add(new ProjectView(WriteFile(source, "a.txt", "alpha")));
-            WriteFile(source, "docs/b.txt", "bravo!");
-            project.Items.Add(new ProjectView(Path.Combine(source, "docs")));
-            return project;
-        }
-
         [Fact]
         public void ListsTheImageDriveAndTheStandInDrives()
         {

@@ -42,12 +42,13 @@ namespace Sytemex.V1.Tests
         [Fact]
         public void SavesAndLoadsAProjectFile()
         {
-            string source = NewFolder();
-            var project = new ProjectViewP { Label = "BACKUP", WriteSpeed = 5440, QuickFormat = false, CloseMedia = true, EjectWhenFinished = true };
+            var project = Project(NewFolder());
+            project.Label = "BACKUP";
+            project.WriteSpeed = 5440;
+            project.QuickFormat = false;
+            project.CloseMedia = true;
+            project.EjectWhenFinished = true;
             project.Verification = VerificationKind.Full;
-            project.Items.Add(new ProjectView(WriteFile(source, "a.txt", "alpha")));
-            WriteFile(source, "docs/b.txt", "bravo!");
-            project.Items.Add(new ProjectView(Path.Combine(source, "docs")));
             string path = Path.Combine(NewFolder(), "sub", "project.xml");
 
             Assert.True(project.Save(path));

@@ -45,6 +45,18 @@ namespace Sytemex.V1.Tests
             return device.Id;
         }
 
+        /// <summary>
+        /// A project of a file (a.txt, 5 bytes) and a folder (docs, holding b.txt, 6 bytes).
+        /// </summary>
+        public static ProjectViewP Project(string source)
+        {
+            var project = new ProjectViewP { Label = "DATA" };
+            project.Items.Add(new ProjectView(WriteFile(source, "a.txt", "alpha")));
+            WriteFile(source, "docs/b.txt", "bravo!");
+            project.Items.Add(new ProjectView(Path.Combine(source, "docs")));
+            return project;
+        }
+
         public static string MakeIso(params string[] namesAndContents)
         {
             var builder = new CDBuilder { UseJoliet = true };
