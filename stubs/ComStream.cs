@@ -7,7 +7,7 @@ using System.Runtime.InteropServices.ComTypes;
 
 namespace Sytemex.V1.Base
 {
-    public class ComStream : IStream
+    public class ComStream : IStream, IDisposable
     {
         private readonly Stream stream;
 
@@ -81,6 +81,11 @@ namespace Sytemex.V1.Base
             {
                 Marshal.FreeHGlobal(pcbRead);
             }
+        }
+
+        public void Dispose()
+        {
+            stream.Dispose();
         }
 
         public void Clone(out IStream ppstm) { ppstm = null; }

@@ -1,10 +1,11 @@
 // Stand-in for IMAPI2's disc master and recorder: a plain stand-in drive. The drives are the
 // sub-folders of the folder that the environment variable SYTEMEX_DRIVES names (none when it is
 // unset); a drive's folder is its mounted disc, a rewritable DVD of 4.7 GB holding the disc's
-// files. An empty folder is a blank disc; with the tray open the drive has no media.
+// files. An empty folder is a blank disc. Eject opens the tray: it leaves a marker file beside the
+// drive's folder (<drive>.open), which the user deletes to push the tray in, as on a real drive;
+// with the tray open the drive has no media.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
@@ -55,7 +56,6 @@ namespace Sytemex.V1.Base
         internal const int E_IMAPI_REQUEST_CANCELLED = unchecked((int)0xC0AA0002);
         private const int E_IMAPI_RECORDER_MEDIA_NO_MEDIA = unchecked((int)0xC0AA0202);
         private const int E_INVALIDARG = unchecked((int)0x80070057);
-        private static readonly HashSet<string> openTrays = new HashSet<string>();
 
         internal string Folder { get; private set; }
 
@@ -93,14 +93,19 @@ namespace Sytemex.V1.Base
             Folder = recorderUniqueId;
         }
 
+        private string TrayMarker
+        {
+            get { return Folder.TrimEnd(Path.DirectorySeparatorChar) + ".open"; }
+        }
+
         public void EjectMedia()
         {
-            lock (openTrays) openTrays.Add(Folder);
+            File.WriteAllText(TrayMarker, string.Empty);
         }
 
         public void CloseTray()
         {
-            lock (openTrays) openTrays.Remove(Folder);
+            File.Delete(TrayMarker);
         }
 
         /// <summary>
@@ -108,11 +113,8 @@ namespace Sytemex.V1.Base
         /// </summary>
         internal MsftDiscRecorder2Class CheckMedia()
         {
-            lock (openTrays)
-            {
-                if (openTrays.Contains(Folder))
-                    throw new COMException("E_IMAPI_RECORDER_MEDIA_NO_MEDIA", E_IMAPI_RECORDER_MEDIA_NO_MEDIA);
-            }
+            if (File.Exists(TrayMarker))
+                throw new COMException("E_IMAPI_RECORDER_MEDIA_NO_MEDIA", E_IMAPI_RECORDER_MEDIA_NO_MEDIA);
             return this;
         }
 

@@ -125,6 +125,8 @@ namespace Sytemex.V1.Tests
             Assert.True(drive.Disc2ISO(project));
 
             Assert.Equal(ReadFolder(DriveFolder(drive)), ReadIso(project.PathToCreateIso));
+            var opened = new ProjectViewP { PathToWriteIso = project.PathToCreateIso };
+            Assert.Equal(new[] { "a.txt", "sub" }, opened.Items.Select(i => i.Name).OrderBy(n => n));
         }
 
         [Fact]

@@ -1292,6 +1292,10 @@ namespace Sytemex.V1.Domain
                         // must not be listed twice.
                         Marshal.ReleaseComObject(devObj);
                     }
+                    else if (devObj is IDisposable)
+                    {
+                        ((IDisposable)devObj).Dispose();
+                    }
                 }
             }
         }
