@@ -149,7 +149,8 @@ namespace Sytemex.V1
 		}
 
 		/// <summary>
-		/// Adds files and folders as compact mode does, skipping those already in the project.
+		/// Adds files and folders as compact mode does, skipping those already in the project. A
+		/// failure, such as a folder that cannot be read, stops the adding; what was added stays.
 		/// </summary>
 		private void AddItems(IEnumerable<string> paths)
 		{
@@ -157,12 +158,18 @@ namespace Sytemex.V1
 			{
 				return;
 			}
-			foreach (var path in paths)
+			try
 			{
-				if (!SytemexApplication.ActiveProject.FindItem(path))
+				foreach (var path in paths)
 				{
-					SytemexApplication.ActiveProject.Items.Add(new ProjectView(path));
+					if (!SytemexApplication.ActiveProject.FindItem(path))
+					{
+						SytemexApplication.ActiveProject.Items.Add(new ProjectView(path));
+					}
 				}
+			}
+			catch
+			{
 			}
 			RefreshProject();
 		}
