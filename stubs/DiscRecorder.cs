@@ -95,7 +95,7 @@ namespace Sytemex.V1.Base
 
         private string TrayMarker
         {
-            get { return Folder.TrimEnd(Path.DirectorySeparatorChar) + ".open"; }
+            get { return Folder + ".open"; }
         }
 
         public void EjectMedia()
