@@ -1,4 +1,5 @@
 // Stand-in for IMAPI2FS's MsftIsoImageManager: the stream of an ISO image file.
+using System;
 using System.IO;
 using System.Runtime.InteropServices.ComTypes;
 
@@ -10,18 +11,27 @@ namespace Sytemex.V1.Base
         void SetPath(string Val);
     }
 
-    public class MsftIsoImageManagerClass : MsftIsoImageManager
+    public class MsftIsoImageManagerClass : MsftIsoImageManager, IDisposable
     {
         private string path;
+        private ComStream stream;
 
+        /// <summary>
+        /// Opens the image once; the manager keeps the stream and closes it when it is released.
+        /// </summary>
         public IStream Stream
         {
-            get { return new ComStream(File.OpenRead(path)); }
+            get { return stream ?? (stream = new ComStream(File.OpenRead(path))); }
         }
 
         public void SetPath(string Val)
         {
             path = Val;
+        }
+
+        public void Dispose()
+        {
+            if (stream != null) stream.Dispose();
         }
     }
 }

@@ -10,7 +10,7 @@ namespace Sytemex.V1.Base
 
         /// <summary>
         /// STGM_CREATE opens the file for writing, emptied; any other mode reads it. Writes are not
-        /// buffered, because not every caller releases the stream.
+        /// buffered.
         /// </summary>
         public static void SHCreateStreamOnFile(string pszFile, uint grfMode, ref IStream ppstm)
         {

@@ -71,6 +71,8 @@ namespace Sytemex.V1.Tests
             Assert.Null(image.LastException);
             Assert.Equal(new[] { "a.txt", "docs\\b.txt" }, ReadIso(project.PathToCreateIso).Keys);
             Assert.Equal(new long[] { 5, 6 }, ReadIso(project.PathToCreateIso).Values);
+            var opened = new ProjectViewP { PathToWriteIso = project.PathToCreateIso };
+            Assert.Equal(new[] { "a.txt", "docs" }, opened.Items.Select(i => i.Name).OrderBy(n => n));
         }
 
         [Fact]
@@ -112,6 +114,8 @@ namespace Sytemex.V1.Tests
             Assert.True(drive.ISO2Disc(project));
 
             Assert.Equal(new[] { "sub\\y.txt", "x.txt" }, ReadFolder(DriveFolder(drive)).Keys);
+            var opened = new ProjectViewP { PathToWriteIso = project.PathToWriteIso };
+            Assert.Equal(new[] { "sub", "x.txt" }, opened.Items.Select(i => i.Name).OrderBy(n => n));
         }
 
         [Fact]

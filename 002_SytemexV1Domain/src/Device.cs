@@ -542,6 +542,7 @@ namespace Sytemex.V1.Domain
                         // Copies the whole image, stats.cbSize bytes, in a single CopyTo call. No
                         // progress is reported during the copy.
                         dataStream.CopyTo(outStream, stats.cbSize, pcbWritten, pcbRead);
+                        ReleaseComObjects(outStream);
                         Marshal.FreeHGlobal(pcbWritten);
                         Marshal.FreeHGlobal(pcbRead);
 
