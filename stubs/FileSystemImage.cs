@@ -2,6 +2,7 @@
 // CDBuilder (ISO 9660 + Joliet); ImportFileSystem adds the files of the previous session, which
 // on the stand-in drive (see DiscRecorder.cs) are the files in the drive's folder.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Runtime.InteropServices.ComTypes;
 using DiscUtils.Iso9660;
@@ -45,6 +46,7 @@ namespace Sytemex.V1.Base
     public class MsftFileSystemImageClass : MsftFileSystemImage, IFileSystemImageResult
     {
         private readonly CDBuilder builder = new CDBuilder { UseJoliet = true };
+        private readonly List<KeyValuePair<string, IStream>> files = new List<KeyValuePair<string, IStream>>();
         private long usedBytes;
 
         public FsiFileSystems FileSystemsToCreate { get; set; }
@@ -90,8 +92,17 @@ namespace Sytemex.V1.Base
                 Root.AddTree(drive.Folder, false);
         }
 
+        /// <summary>
+        /// Reads the streams of the added files now, as IMAPI reads them when the image is built.
+        /// </summary>
         public IFileSystemImageResult CreateResultImage()
         {
+            foreach (var file in files)
+            {
+                var content = new MemoryStream();
+                ComStream.CopyAll(file.Value, content);
+                builder.AddFile(file.Key, content.ToArray());
+            }
             ImageStream = new ComStream(builder.Build());
             return this;
         }
@@ -124,14 +135,14 @@ namespace Sytemex.V1.Base
             }
 
             /// <summary>
-            /// Reads the stream now: its caller closes the source right after.
+            /// Keeps the stream: its source must stay open until the image is built.
             /// </summary>
             public void AddFile(string name, IStream fileData)
             {
-                var content = new MemoryStream();
-                ComStream.CopyAll(fileData, content);
-                image.builder.AddFile(path + name, content.ToArray());
-                image.Added(path + name, content.Length);
+                STATSTG stat;
+                fileData.Stat(out stat, 1);
+                image.files.Add(new KeyValuePair<string, IStream>(path + name, fileData));
+                image.Added(path + name, stat.cbSize);
             }
 
             public void AddDirectory(string name)

@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using Sytemex.V1.Base;
@@ -140,10 +141,14 @@ namespace Sytemex.V1.Tests
             WriteFile(DriveFolder(devices[1]), "a.txt", "alpha");
             WriteFile(DriveFolder(devices[1]), "sub/b.txt", "bravo");
 
-            devices[1].Copy(new ProjectViewP { DeviceForImport = devices[2] });
+            Assert.True(devices[1].Copy(new ProjectViewP { DeviceForImport = devices[2] }));
 
             Assert.Null(devices[1].LastException);
             Assert.Equal(ReadFolder(DriveFolder(devices[1])), ReadFolder(DriveFolder(devices[2])));
+
+            // A failure that is not IMAPI's is reported too, not thrown out of the worker thread.
+            Assert.False(devices[1].Copy(new ProjectViewP()));
+            Assert.IsType<NullReferenceException>(devices[1].LastException);
         }
 
         [Fact]

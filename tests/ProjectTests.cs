@@ -37,6 +37,18 @@ namespace Sytemex.V1.Tests
             Assert.True(image.Write(project));
 
             Assert.Equal(ReadIso(project.PathToWriteIso), ReadIso(project.PathToCreateIso));
+            Assert.Equal(2, new ProjectViewP { PathToWriteIso = project.PathToWriteIso }.Items.Count);
+        }
+
+        [Fact]
+        public void FindsTheFileNamesThatADiscCannotHold()
+        {
+            var project = Project(NewFolder());
+            project.Items.Add(new ProjectView { Name = "my notes-1.txt" });
+            Assert.False(project.CheckInCorrectFileNames(project.Items));
+
+            project.Items.Add(new ProjectView { Name = "what?" });
+            Assert.True(project.CheckInCorrectFileNames(project.Items));
         }
 
         [Fact]

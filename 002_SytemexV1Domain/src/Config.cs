@@ -73,7 +73,7 @@ namespace Sytemex.V1.Domain
                 using (var fileStream = new FileStream(cfgFile, FileMode.Create))
                 {
                     var serializer = new XmlSerializer(typeof(Config));
-                    serializer.Serialize(fileStream, instance);
+                    serializer.Serialize(fileStream, this);
                 }
             }
             catch

@@ -31,6 +31,8 @@ namespace Sytemex.V1.Domain
         private ArrayList suportedProfiles;
         private DiscKind driveType;
         private int _import_item_cnt;
+        private readonly List<FileStream> isoSources = new List<FileStream>();
+        private readonly Object lockFlag = new Object();
 
         // visible data
         public string Id { get; set; }
@@ -542,7 +544,7 @@ namespace Sytemex.V1.Domain
                         // Copies the whole image, stats.cbSize bytes, in a single CopyTo call. No
                         // progress is reported during the copy.
                         dataStream.CopyTo(outStream, stats.cbSize, pcbWritten, pcbRead);
-                        ReleaseComObjects(outStream);
+                        ReleaseComObjects(outStream, dataStream);
                         Marshal.FreeHGlobal(pcbWritten);
                         Marshal.FreeHGlobal(pcbRead);
 
@@ -584,6 +586,8 @@ namespace Sytemex.V1.Domain
             finally
             {
                 ReleaseComObjects(discRecorder, discFormatData, discFormatErase);
+                ReleaseComObjects(isoSources.ToArray());
+                isoSources.Clear();
                 OnStop();
             }
             return success;
@@ -753,17 +757,16 @@ namespace Sytemex.V1.Domain
                     if (item.FromIso)
                     {
                         // Files taken from an ISO are read through DiscUtils from the project's
-                        // source image. The file is opened once per item and closed after AddFile.
-                        fileStream = File.Open(project.PathToWriteIso, FileMode.Open);
+                        // source image. The file is opened once per item and stays open until the
+                        // write ends, because the image reads it when it is built.
+                        fileStream = File.Open(project.PathToWriteIso, FileMode.Open, FileAccess.Read, FileShare.Read);
+                        isoSources.Add(fileStream);
                         CDReader cdr = new CDReader(fileStream, true);
                         dataStream = new IsoStream(cdr, fullPath);
                     }
                     else W.SHCreateStreamOnFile(fullPath, 0x20u /* STGM_SHARE_DENY_WRITE */, ref dataStream);
 
 					if (dataStream != null) rootItem.AddFile(item.Name, dataStream);
-
-                    if (item.FromIso && fileStream != null)
-                        fileStream.Close();
                 }
                 if (item.Type == ProjectViewKind.Directory)
                 {
@@ -1081,6 +1084,7 @@ namespace Sytemex.V1.Domain
         public bool Copy(ProjectViewP project)
         {
             if (!OnStart()) return false;
+            bool success = false;
             MsftDiscRecorder2 discRecorderSource = null;
             MsftDiscRecorder2 discRecorderDest = null;
             MsftFileSystemImage fileSystemImage = null;
@@ -1116,6 +1120,7 @@ namespace Sytemex.V1.Domain
                 {
 					discFormatData.SetWriteSpeed(project.WriteSpeed, false);
 					discFormatData.Write(fsImageStream);
+                    success = true;
                 }
                 catch (COMException e)
                 {
@@ -1124,7 +1129,7 @@ namespace Sytemex.V1.Domain
 
                 discFormatData.Update -= new DiscFormat2Data_EventHandler(WriteEvent_Update);
             }
-            catch (COMException ex)
+            catch (Exception ex)
             {
                 lastException = ex;
             }
@@ -1133,8 +1138,7 @@ namespace Sytemex.V1.Domain
                 ReleaseComObjects(discRecorderSource, discRecorderDest, fileSystemImage, fsImageStream, discFormatData);
                 OnStop();
             }
-            // Always returns false, even when the copy succeeds.
-            return false;
+            return success;
         }
 
         #endregion
@@ -1267,12 +1271,15 @@ namespace Sytemex.V1.Domain
         private bool OnStart()
         {
             // Acts as a one-at-a-time guard: a second operation on the same device is refused
-            // while Executing is true. The flag is a plain bool with no lock, so two threads can
-            // both see false and both proceed.
-            if (Executing) return false;
-            lastException = null;
-            Executing = true;
-            return true;
+            // while Executing is true. The check and the set are one step under a lock, so two
+            // threads cannot both proceed.
+            lock (lockFlag)
+            {
+                if (Executing) return false;
+                lastException = null;
+                Executing = true;
+                return true;
+            }
         }
 
         private bool OnStop()

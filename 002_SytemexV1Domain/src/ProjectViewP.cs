@@ -309,7 +309,7 @@ namespace Sytemex.V1.Domain
                 {
                     File.Delete(path);
                 }
-                if (!Directory.Exists(System.IO.Path.GetDirectoryName(path)))
+                if (System.IO.Path.GetDirectoryName(path) != string.Empty && !Directory.Exists(System.IO.Path.GetDirectoryName(path)))
                 {
                     Directory.CreateDirectory(System.IO.Path.GetDirectoryName(path));
                 }
@@ -357,8 +357,8 @@ namespace Sytemex.V1.Domain
             if (it.Name.Length > 64) return false;
             foreach (char c in it.Name)
             {
-                if ((c >= '0' && c <= 'я') ||
-                    (c == '_')
+                if ((c >= '0' && c <= 'я' && char.IsLetterOrDigit(c)) ||
+                    (c == '_') || (c == '.') || (c == ' ') || (c == '-')
                     )
                     continue;
                 return false;

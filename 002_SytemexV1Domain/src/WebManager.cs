@@ -100,7 +100,7 @@ namespace Sytemex.V1.Domain
                 reader.XmlResolver = null;
                 XmlDocument doc = new XmlDocument();
 
-                doc.Load(reader);
+                using (reader) doc.Load(reader);
                 string str = doc.SelectSingleNode("/burningstudio/version").InnerText.Trim();
                 newExePath = doc.SelectSingleNode("/burningstudio/distr_path").InnerText.Trim();
                 newExeVersion = new Version(str);
@@ -135,19 +135,21 @@ namespace Sytemex.V1.Domain
                 {
                     DownloadLocation = Path.GetTempPath() + Path.GetFileName(newExePath);
                     int counter = 3;
-                    var webc = new WebClient();
-                    webc.OpenRead(newExePath);
-                    long total = Convert.ToInt64(webc.ResponseHeaders["Content-Length"]);
-                    while (counter-- > 0)
+                    using (var webc = new WebClient())
                     {
-                        File.Delete(DownloadLocation);
-                        webc.DownloadFile(newExePath, DownloadLocation);
-                        if (File.Exists(DownloadLocation))
+                        webc.OpenRead(newExePath).Close();
+                        long total = Convert.ToInt64(webc.ResponseHeaders["Content-Length"]);
+                        while (counter-- > 0)
                         {
-                            FileInfo f_info = new FileInfo(DownloadLocation);
-                            if (total == f_info.Length)
+                            File.Delete(DownloadLocation);
+                            webc.DownloadFile(newExePath, DownloadLocation);
+                            if (File.Exists(DownloadLocation))
                             {
-                                return true;
+                                FileInfo f_info = new FileInfo(DownloadLocation);
+                                if (total == f_info.Length)
+                                {
+                                    return true;
+                                }
                             }
                         }
                     }
