@@ -179,7 +179,7 @@ namespace Sytemex.V1.Base
 				return Resources.TypeDVDDASHR;
 			}
 			case IMAPI_MEDIA_PHYSICAL_TYPE.IMAPI_MEDIA_TYPE_DVDDASHRW: {
-				return Resources.TypeDVDDASHR;
+				return Resources.TypeDVDDASHRW;
 			}
 			case IMAPI_MEDIA_PHYSICAL_TYPE.IMAPI_MEDIA_TYPE_DVDDASHR_DUALLAYER: {
 				return Resources.TypeDVDDASHR_DUALLAYER;
