@@ -10,6 +10,7 @@ namespace Sytemex.V1
     using System.Drawing;
     using System.Drawing.Imaging;
     using System.IO;
+    using System.Runtime.InteropServices;
     using System.Windows;
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
@@ -194,7 +195,7 @@ namespace Sytemex.V1
                 ProgressRate = SytemexApplication.ActiveProject.Rate;
             }
 
-            if (SelectedCommandType == CommandKind.CreateIsoFile)
+            if (SytemexApplication.ActiveCommand != null && SytemexApplication.ActiveCommand.Type == CommandKind.CreateIsoFile)
             {
                 btFullMode.IsEnabled = false;
                 btFullMode.ToolTip = Sytemex.V1.Properties.Resources.StartMode; // "Компактный режим не поддерживает данный тип операции";
@@ -271,8 +272,7 @@ namespace Sytemex.V1
                 gifImage.SelectActiveFrame(dimension, frameIdx);
                 ++frameIdx;
 
-                var tmp = new Bitmap(gifImage).GetHicon(); // create an icon out of a frame to show on the notifyicon
-                trayIcon.Icon = System.Drawing.Icon.FromHandle(tmp);
+                SetTrayIcon(new Bitmap(gifImage)); // create an icon out of a frame to show on the notifyicon
                 isAnimate = true;
             }
             else if (isAnimate)
@@ -280,8 +280,7 @@ namespace Sytemex.V1
                 isAnimate = false;
                 frameIdx = 0;
                 gifImage.SelectActiveFrame(dimension, frameIdx);
-                var tmp = new Bitmap(gifImage).GetHicon(); // create an icon out of a frame to show on the notifyicon
-                trayIcon.Icon = System.Drawing.Icon.FromHandle(tmp);
+                SetTrayIcon(new Bitmap(gifImage)); // create an icon out of a frame to show on the notifyicon
             }
 
             // The icon is made visible only after the first tick, so it never appears without an
@@ -289,6 +288,21 @@ namespace Sytemex.V1
             if (!trayIcon.Visible)
             {
                 trayIcon.Visible = true;
+            }
+        }
+
+        [DllImport("user32.dll")]
+        private static extern bool DestroyIcon(IntPtr handle);
+
+        /// <summary> Shows a frame as the tray icon, then frees the frame and the icon shown before. </summary>
+        private void SetTrayIcon(Bitmap frame)
+        {
+            var last = trayIcon.Icon;
+            trayIcon.Icon = System.Drawing.Icon.FromHandle(frame.GetHicon());
+            frame.Dispose();
+            if (last != null)
+            {
+                DestroyIcon(last.Handle);
             }
         }
 
@@ -350,12 +364,16 @@ namespace Sytemex.V1
                 Timer2.Stop();
                 IconTimer.Stop();
                 trayIcon.Visible = false;
+                trayIcon.ContextMenuStrip.Dispose();
+                trayIcon.Dispose();
             }
             else
             {
                 base.OnClosing(e);
                 IconTimer.Stop();
                 trayIcon.Visible = false;
+                trayIcon.ContextMenuStrip.Dispose();
+                trayIcon.Dispose();
                 ApplicationState = ApplicationStateKind.LastState;
                 SytemexApplication.Exit();
             }

@@ -338,27 +338,28 @@ namespace Sytemex.V1
 								return;
 							}
 						}
-						SelectedSourceDevice.DetectMedia();
+						SelectedTargerDevice.DetectMedia();
 						if (!SelectedTargerDevice.Erasable && (SelectedTargerDevice.AvailableSizeInt != SelectedTargerDevice.SizeInt))
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.TargetDiscNotEmpty, this, WPFUIHelper.OkOrCancel.Warning);
 							return;
 						}
-						if (SelectedSourceDevice.SizeInt < SytemexApplication.ActiveProject.SizeInt)
+						if (SelectedTargerDevice.SizeInt < SelectedSourceDevice.OccupiedSpaceInt)
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.TargetDiscNotEnoughSpace, this, WPFUIHelper.OkOrCancel.Warning);
 							return;
 						}
 						if (SelectedTargerDevice.Erasable && (SelectedTargerDevice.AvailableSizeInt != SelectedTargerDevice.SizeInt))
 						{
-							if (WPFUIHelper.ShowDialog(Properties.Resources.Warning, Properties.Resources.DiscIsNotEmptyErase, this, WPFUIHelper.OkOrCancel.Warning))
+							if (!WPFUIHelper.ShowDialog(Properties.Resources.Warning, Properties.Resources.DiscIsNotEmptyErase, this, WPFUIHelper.OkOrCancel.Warning))
 							{
 								return;
 							}
 						}
 					}
-					string dir;
-					while (true)
+					// An image as the source is burned as it is, with no copy in the temporary folder.
+					string dir = Config.Instance.tempDir;
+					while (SelectedSourceDevice.Type != DiscKind.File)
 					{
 						if (string.IsNullOrEmpty(Config.Instance.tempDir))
 						{
@@ -373,6 +374,7 @@ namespace Sytemex.V1
 						if ((long)Convector.getFreeSpace(dir) < MinSize)
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.NotEnoughSpace, this, WPFUIHelper.OkOrCancel.OK);
+							return;
 						}
 						else
 						{

@@ -20,19 +20,18 @@ namespace Sytemex.V1.Controls
         {
             var applicationState = (ApplicationStateKind)o;
 
-            // Completed and cancelled burns, and Play and Pause, all use the default text colour.
+            // Completed and cancelled burns and erases, and Play and Pause, all use the default
+            // text colour.
             if (applicationState == ApplicationStateKind.Play ||
                 applicationState == ApplicationStateKind.Pause ||
                 applicationState == ApplicationStateKind.EraseComplite ||
                 applicationState == ApplicationStateKind.BurnComplite ||
-                applicationState == ApplicationStateKind.BurnCanceled)
+                applicationState == ApplicationStateKind.BurnCanceled ||
+                applicationState == ApplicationStateKind.EraseCanceled)
             {
                 return (SolidColorBrush)Application.Current.Resources.MergedDictionaries[0]["DefaultStatusTextColor"];
             }
-            // A cancelled erase is shown with the error colour, while a cancelled burn uses the
-            // default one.
-            if (applicationState == ApplicationStateKind.BurnError ||
-                applicationState == ApplicationStateKind.EraseCanceled)
+            if (applicationState == ApplicationStateKind.BurnError)
             {
                 return (SolidColorBrush)Application.Current.Resources.MergedDictionaries[0]["ErrorStatusTextColor"];
             }

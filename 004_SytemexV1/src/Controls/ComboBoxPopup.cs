@@ -52,8 +52,8 @@ namespace Sytemex.V1.Controls
         {
             base.OnClosed(e);
 
-            // Resetting state to 0 makes a tick still pending do nothing. The timer itself is not
-            // stopped here.
+            // The animation stops where it is, and the next open starts it again.
+            timer.Stop();
             state = 0;
             // This collapses everything so the next open starts the animation from the beginning.
             popupBorder.Height = 0;

@@ -37,6 +37,7 @@ namespace Sytemex.V1.Controls {
         }
         protected override void OnUnchecked(RoutedEventArgs e) {
             base.OnUnchecked(e);
+            timer.Stop();
             Background=(LinearGradientBrush)Application.Current.Resources.MergedDictionaries[0]["NotCurrentCommandPanelButtonBackground"];
         }
         protected override void OnMouseEnter(System.Windows.Input.MouseEventArgs e) {
@@ -62,7 +63,7 @@ namespace Sytemex.V1.Controls {
             else Background=(LinearGradientBrush)Application.Current.Resources.MergedDictionaries[0]["NotCurrentCommandPanelPressButtonBackground"];
         }
         protected override void OnMouseUp(MouseButtonEventArgs e) {
-            base.OnMouseLeave(e);
+            base.OnMouseUp(e);
             if(timer.IsEnabled) return;
             if(IsChecked==true) Background=(LinearGradientBrush)Application.Current.Resources.MergedDictionaries[0]["CurrentCommandPanelActiveButtonBackground"];
             else Background=(LinearGradientBrush)Application.Current.Resources.MergedDictionaries[0]["NotCurrentCommandPanelActiveButtonBackground"];

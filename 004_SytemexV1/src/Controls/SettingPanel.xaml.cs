@@ -127,9 +127,10 @@ namespace Sytemex.V1.Controls {
         /// <param name="e"></param>
         private void Close_Click(object sender, RoutedEventArgs e) {
             // After OK, old_theme equals the selection and this is skipped; it runs only when
-            // closing with a differing selection.
+            // closing with a previewed selection, which goes back to the committed theme (the
+            // selection change applies it).
             if (old_theme != ThemeCombo.SelectedIndex) {
-                SytemexFreeBurningStudio.setTheme(ThemeCombo.SelectedIndex);
+                ThemeCombo.SelectedIndex = old_theme;
                 }
             this.Visibility = Visibility.Collapsed;
             }
