@@ -397,7 +397,7 @@ namespace Sytemex.V1.Base
 		/// QUICK and FULL map both ways. Every other level, including NONE, becomes
 		/// VerificationKind.None, and None maps back to NONE.
 		/// </summary>
-		public static VerificationKind VerificationLavel2VerificationKind(IMAPI_BURN_VERIFICATION_LEVEL level)
+		public static VerificationKind VerificationLevel2VerificationKind(IMAPI_BURN_VERIFICATION_LEVEL level)
 		{
 			switch (level) {
 			case IMAPI_BURN_VERIFICATION_LEVEL.IMAPI_BURN_VERIFICATION_QUICK: {
@@ -415,7 +415,7 @@ namespace Sytemex.V1.Base
 		/// <summary>
 		/// Any kind other than Quick or Full maps to NONE, so no verification is done.
 		/// </summary>
-		public static IMAPI_BURN_VERIFICATION_LEVEL VerificationKind2VerificationLavel(VerificationKind type)
+		public static IMAPI_BURN_VERIFICATION_LEVEL VerificationKind2VerificationLevel(VerificationKind type)
 		{
 			switch (type) {
 			case VerificationKind.Quick: {
@@ -467,9 +467,9 @@ namespace Sytemex.V1.Base
 			if (e is COMException) {
 				COMException com = (COMException)e;
 				// ErrorCode is a signed HRESULT. Casting it to uint lets it match the hex cases in
-				// EmapiError2String. An unknown code returns null, so control falls through to the
+				// ImapiError2String. An unknown code returns null, so control falls through to the
 				// next check instead of returning.
-				string str = EmapiError2String((uint)com.ErrorCode);
+				string str = ImapiError2String((uint)com.ErrorCode);
 				if (str != null) return str;
 			}
 			if (e is IDeviceException) {
@@ -510,7 +510,7 @@ namespace Sytemex.V1.Base
 		/// <summary>
 		/// IMAPI2のエラー番号から対応する文字列を返す
 		/// </summary>
-		public static string EmapiError2String(uint error)
+		public static string ImapiError2String(uint error)
 		{
 			switch (error) {
 			case 0xC0AA0002: { return Resources.ExceptionCanceled; }

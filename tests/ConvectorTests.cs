@@ -35,7 +35,7 @@ namespace Sytemex.V1.Tests
         public void VerificationLevelsMapBothWays()
         {
             foreach (var kind in new[] { VerificationKind.None, VerificationKind.Quick, VerificationKind.Full })
-                Assert.Equal(kind, Convector.VerificationLavel2VerificationKind(Convector.VerificationKind2VerificationLavel(kind)));
+                Assert.Equal(kind, Convector.VerificationLevel2VerificationKind(Convector.VerificationKind2VerificationLevel(kind)));
             Assert.Equal("Quick verification", new VerificationOption { Type = VerificationKind.Quick }.Name);
         }
 
@@ -55,8 +55,8 @@ namespace Sytemex.V1.Tests
             drive.Cancel();
             drive.Disc2ISO(new ProjectViewP { PathToCreateIso = System.IO.Path.Combine(TestSupport.NewFolder(), "x.iso") });
             Assert.Equal(Convector.GetExceptionCanceled(), Convector.Exception2String(drive.LastException));
-            Assert.Equal(Convector.GetExceptionCanceled(), Convector.EmapiError2String(0xC0AA0002));
-            Assert.Null(Convector.EmapiError2String(0x80004005));
+            Assert.Equal(Convector.GetExceptionCanceled(), Convector.ImapiError2String(0xC0AA0002));
+            Assert.Null(Convector.ImapiError2String(0x80004005));
         }
     }
 }

@@ -55,7 +55,7 @@ namespace Sytemex.V1.Tests
             drive.Pull();
             Assert.False(drive.HasDisc());
             Assert.False(drive.DetectMedia());
-            Assert.Equal(Convector.EmapiError2String(0xC0AA0202), Convector.Exception2String(drive.LastException));
+            Assert.Equal(Convector.ImapiError2String(0xC0AA0202), Convector.Exception2String(drive.LastException));
             drive.Insert();
             Assert.True(drive.HasDisc());
         }

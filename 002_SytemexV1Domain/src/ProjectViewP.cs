@@ -193,8 +193,8 @@ namespace Sytemex.V1.Domain
         public bool EjectWhenFinishedErase { get; set; }
         public VerificationKind Verification
         {
-            get { return Convector.VerificationLavel2VerificationKind(VerificationLevel); }
-            set { VerificationLevel = Convector.VerificationKind2VerificationLavel(value); }
+            get { return Convector.VerificationLevel2VerificationKind(VerificationLevel); }
+            set { VerificationLevel = Convector.VerificationKind2VerificationLevel(value); }
         }
         public IMAPI_BURN_VERIFICATION_LEVEL VerificationLevel { get; set; }
         public int WriteSpeed { get; set; }
