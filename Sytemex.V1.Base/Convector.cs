@@ -14,29 +14,27 @@ namespace Sytemex.V1.Base
 			// Each test is strictly greater, so a value of exactly 1024 shows as "1024 B", while
 			// 1536 shows as "1.50 KB". Because div is a double, the divisions are done in floating
 			// point and keep their fractions.
-			string str = string.Empty;
 			double div = 1024;
 
 			// Zero and negative sizes fall through to the bytes branch.
 			if (size > div*div*div) {
-				str = string.Format("{0:0.00} {1}", 
+				return string.Format("{0:0.00} {1}", 
 				                    (size / div / div / div),
 				                    Resources.SizeGB);
 			}
 			else if (size > div*div) {
-				str = string.Format("{0:0.00} {1}", 
+				return string.Format("{0:0.00} {1}", 
 				                    (size / div / div),
 				                    Resources.SizeMB);
 			}
 			else if (size > div) {
-				str = string.Format("{0:0.00} {1}", (size / div),
+				return string.Format("{0:0.00} {1}", (size / div),
 				                    Resources.SizeKB);
 			}
 			else {
 				// The bytes branch prints a whole number with no decimals.
-				str = string.Format("{0:0} {1}", size, Resources.SizeB);
+				return string.Format("{0:0} {1}", size, Resources.SizeB);
 			}
-			return str;
 		}
 		
 		public static string ProjectViewKind2String(ProjectViewKind kind)
@@ -464,16 +462,14 @@ namespace Sytemex.V1.Base
 			if (e == null) {
 				return "";
 			}
-			if (e is COMException) {
-				COMException com = (COMException)e;
+			if (e is COMException com) {
 				// ErrorCode is a signed HRESULT. Casting it to uint lets it match the hex cases in
 				// ImapiError2String. An unknown code returns null, so control falls through to the
 				// next check instead of returning.
 				string str = ImapiError2String((uint)com.ErrorCode);
 				if (str != null) return str;
 			}
-			if (e is IDeviceException) {
-				IDeviceException ex = e as IDeviceException;
+			if (e is IDeviceException ex) {
 				// Any type other than None returns here, even when ExceptionType2String has no
 				// text for it and gives an empty string. In that case the message is never used.
 				if (ex.Type != ExceptionType.None) {
@@ -729,29 +725,25 @@ namespace Sytemex.V1.Base
 
 		public static char DriveMaskToLetter(int mask)
 		{
-			char letter;
-
 			string drives = "ABCDEFGHIJKLMNOPQRSTUVWXYZ";
 
 			// The loop counts how many times the mask can be halved, which gives the position of
-			// its highest set bit. For mask 4 (bit 2), pom goes 2, 1, 0 and cnt ends at 2, giving
+			// its highest set bit. For mask 4 (bit 2), rest goes 2, 1, 0 and cnt ends at 2, giving
 			// 'C'. When several bits are set, only the highest one counts, and a mask of 0 or 1
 			// gives 'A'.
-			int cnt = 0, pom = mask / 2;
+			int cnt = 0, rest = mask / 2;
 
-			while (pom != 0) {
-				pom = pom / 2;
+			while (rest != 0) {
+				rest = rest / 2;
 				cnt++;
 			}
 
 			// Bit positions 26 and above have no letter and give '?'.
 			if (cnt < drives.Length) {
-				letter = drives[cnt];
+				return drives[cnt];
 			} else {
-				letter = '?';
+				return '?';
 			}
-
-			return letter;
 		}
 		
 		/// <summary>
