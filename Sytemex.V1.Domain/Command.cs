@@ -5,7 +5,7 @@ namespace Sytemex.V1.Domain
 {
     public class Command : ICommand
     {
-        #region inteface implementatuion: ICommand
+        #region interface implementation: ICommand
 
         public int Id { get; set; }
         public string Name { get; set; }

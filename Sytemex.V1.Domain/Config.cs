@@ -22,7 +22,7 @@ namespace Sytemex.V1.Domain
         private static readonly Object lockFlag = new Object(); 
         #endregion
 
-        #region Public properties and mehtods
+        #region Public properties and methods
         public static string getCfgFileName()
         {
             return AppDomain.CurrentDomain.BaseDirectory + "\\HBFS.cfg";

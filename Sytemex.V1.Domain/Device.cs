@@ -28,7 +28,7 @@ namespace Sytemex.V1.Domain
         private IMAPI_MEDIA_PHYSICAL_TYPE mediaType;
         private Exception lastException;
         private ProjectViewP activeProject;
-        private ArrayList suportedProfiles;
+        private ArrayList supportedProfiles;
         private DiscKind driveType;
         private int _import_item_cnt;
         private readonly List<FileStream> isoSources = new List<FileStream>();
@@ -188,9 +188,9 @@ namespace Sytemex.V1.Domain
 		public DiscKind GetDriveType()
         {
     		DiscKind driveType = DiscKind.None;
-            if (suportedProfiles != null)
+            if (supportedProfiles != null)
             {
-                foreach (IMAPI_PROFILE_TYPE profileType in suportedProfiles)
+                foreach (IMAPI_PROFILE_TYPE profileType in supportedProfiles)
                 {
             		// Keeps the highest DiscKind across all supported profiles. This relies on the
             		// DiscKind enum order ranking disc capabilities.
@@ -228,7 +228,7 @@ namespace Sytemex.V1.Domain
                     letters.Add(lt.ToString()[0]);    
                 }
                 
-                suportedProfiles = new ArrayList((object[])discRecorder.SupportedProfiles);
+                supportedProfiles = new ArrayList((object[])discRecorder.SupportedProfiles);
                 driveType = GetDriveType();
 
                 return true;
@@ -330,7 +330,7 @@ namespace Sytemex.V1.Domain
             return V.MediaType2Erasable(mediaType);
         }
 
-        private void GetWriteSpeeds(object[] suportedSpeeds)
+        private void GetWriteSpeeds(object[] supportedSpeeds)
         {
             // Sectors per second at 1x for the current media. Each reported speed is divided by
             // this value to get its multiplier label.
@@ -338,9 +338,9 @@ namespace Sytemex.V1.Domain
             int id = 1;
             WriteSpeeds.Clear();
 
-            if (suportedSpeeds != null)
+            if (supportedSpeeds != null)
             {
-                foreach (object objSpeed in suportedSpeeds)
+                foreach (object objSpeed in supportedSpeeds)
                 {
                     int speed = int.Parse(objSpeed.ToString());
                     // Rounds to the nearest multiplier. For example, 3600 sectors/s on media with

@@ -13,7 +13,7 @@ namespace Sytemex.V1.Domain
 
         #endregion
 
-        #region inteface implementatuion: IDeviceMeneger
+        #region interface implementation: IDeviceManager
         public List<IDevice> Devices { get { return devices; } }
         public Exception LastException { get { return lastException; } }
        
@@ -22,10 +22,10 @@ namespace Sytemex.V1.Domain
         public DeviceManager()
         {
             if (!GetDevices())
-                GetDiveceExt();
+                GetDeviceExt();
         }
 
-        void GetDiveceExt()
+        void GetDeviceExt()
         { 
         }
 

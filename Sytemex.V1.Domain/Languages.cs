@@ -2,7 +2,7 @@ namespace Sytemex.V1.Domain
 {
     public class Languages : ILanguages
     {
-        #region inteface implementatuion: ILanguages
+        #region interface implementation: ILanguages
 
         public string Name { get; set; }
         public string NativeName { get; set; }

@@ -11,7 +11,7 @@ namespace Sytemex.V1.Domain
     /// </summary>
     public class ProjectView : IProjectView
     {
-        #region inteface implementatuion: IProjectView
+        #region interface implementation: IProjectView
 
         public long Id { get; set; }
         public string Name { get; set; }

@@ -17,7 +17,7 @@ namespace Sytemex.V1.Domain
         #endregion
 
  
-        #region inteface implementatuion: IProjectView : IProjectView
+        #region interface implementation: IProjectView
         
         public long Id { get; set; }
         public string Name { get; set; }
@@ -236,7 +236,7 @@ namespace Sytemex.V1.Domain
                 using (var fileStream = File.Open(pathToWriteIso, FileMode.Open))
                 {
                     var cd = new CDReader(fileStream, true);
-                    ImportFieSystem(cd, string.Empty, Items);
+                    ImportFileSystem(cd, string.Empty, Items);
                     fileStream.Close();
                     return true;
                 }
@@ -366,14 +366,14 @@ namespace Sytemex.V1.Domain
             return true;
         }
 
-        public bool CheckInCorrectFileNames(List<IProjectView> items)
+        public bool CheckIncorrectFileNames(List<IProjectView> items)
         {
             if (items == null) return false;
 
             foreach (var item in items)
             {
                 if (!CheckName(item)) return true;
-                if (CheckInCorrectFileNames(item.Items)) return true;
+                if (CheckIncorrectFileNames(item.Items)) return true;
             }
             return false;
         }
@@ -381,7 +381,7 @@ namespace Sytemex.V1.Domain
 
         #region Privates
 
-        private long ImportFieSystem(CDReader cd, string path, List<IProjectView> items)
+        private long ImportFileSystem(CDReader cd, string path, List<IProjectView> items)
         {
             long totalSize = 0;
             var dirs = cd.GetDirectories(path);
@@ -396,7 +396,7 @@ namespace Sytemex.V1.Domain
                     view.Type = ProjectViewKind.Folder;
                     view.Path = dir;
                     view.FromIso = true;
-                    view.SizeInt = ImportFieSystem(cd, dir, view.Items);
+                    view.SizeInt = ImportFileSystem(cd, dir, view.Items);
                     totalSize += view.SizeInt;
                     items.Add(view);
                 }

@@ -2,7 +2,7 @@ namespace Sytemex.V1.Domain
 {
     public class Themes : IThemes
     {
-        #region inteface implementatuion: IThemes
+        #region interface implementation: IThemes
 
         public string Name { get; set; }
         public string Path { get; set; }

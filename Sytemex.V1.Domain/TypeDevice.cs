@@ -4,7 +4,7 @@ namespace Sytemex.V1.Domain
 {
     public class TypeDevice : ITypeDevice
     {
-        #region inteface implementatuion: ITypeDevice
+        #region interface implementation: ITypeDevice
 
         public int id { get; set; }
         public string Name { get; set; }

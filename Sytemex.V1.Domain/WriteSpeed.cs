@@ -4,7 +4,7 @@ namespace Sytemex.V1.Domain
 {
     public class WriteSpeed : IWriteSpeed
     {
-        #region inteface implementatuion: IWriteSpeed
+        #region interface implementation: IWriteSpeed
 
         public int Id { get; set; }
         public string Name { get; set; }

@@ -45,10 +45,10 @@ namespace Sytemex.V1.Tests
         {
             var project = Project(NewFolder());
             project.Items.Add(new ProjectView { Name = "my notes-1.txt" });
-            Assert.False(project.CheckInCorrectFileNames(project.Items));
+            Assert.False(project.CheckIncorrectFileNames(project.Items));
 
             project.Items.Add(new ProjectView { Name = "what?" });
-            Assert.True(project.CheckInCorrectFileNames(project.Items));
+            Assert.True(project.CheckIncorrectFileNames(project.Items));
         }
 
         [Fact]
