@@ -30,7 +30,7 @@ namespace Sytemex.V1.Domain
         private ProjectViewP activeProject;
         private ArrayList supportedProfiles;
         private DiscKind driveType;
-        private int _import_item_cnt;
+        private int importItemCount;
         private readonly List<FileStream> isoSources = new List<FileStream>();
         private readonly Object lockFlag = new Object();
 
@@ -134,11 +134,11 @@ namespace Sytemex.V1.Domain
                 status.copiedSectors = copiedSectors;
                 status.totalSectors = totalSectors;
                 
-                // Progress here is the count of files imported so far against _import_item_cnt.
-                // _import_item_cnt is set only by Disc2ISO; in other flows it keeps whatever value
+                // Progress here is the count of files imported so far against importItemCount.
+                // importItemCount is set only by Disc2ISO; in other flows it keeps whatever value
                 // it had before, which may be 0 or stale.
                 status.elapsedTime = discImg.FileCount;
-                status.totalTime = _import_item_cnt;
+                status.totalTime = importItemCount;
 				
                 Sender.Send(ActiveProject.Handle, WmMessages.WM_PROCESS_PROGRESS, status, ProcessKind.CreateMediaFileSystem);
             }
@@ -532,7 +532,7 @@ namespace Sytemex.V1.Domain
                         #region createIso
                         IStream outStream = null;
 
-                        System.Runtime.InteropServices.ComTypes.STATSTG stats;
+                        STATSTG stats;
                         // The flag 1 is STATFLAG_NONAME, so the stream name is not allocated. Only
                         // cbSize is used below.
                         dataStream.Stat(out stats, 1);
@@ -924,9 +924,7 @@ namespace Sytemex.V1.Domain
                 // A rewritable disc that is not empty is erased before the image is burned.
                 if (Erasable && (freeDiscSize != fullDiscSize))
                 {
-                    MsftDiscFormat2Erase discFormatErase = null;
-
-                    discFormatErase = new MsftDiscFormat2EraseClass
+                    MsftDiscFormat2Erase discFormatErase = new MsftDiscFormat2EraseClass
                                           {
                                               Recorder = discRecorder,
                                               ClientName = clientName,
@@ -942,9 +940,8 @@ namespace Sytemex.V1.Domain
                         Marshal.ReleaseComObject(discFormatErase);
                 }
 
-                var isoPathName = project.PathToWriteIso;
                 isoMgr = new MsftIsoImageManagerClass();
-                isoMgr.SetPath(isoPathName);
+                isoMgr.SetPath(project.PathToWriteIso);
 
                 discFormatData.Update += new DiscFormat2Data_EventHandler(WriteEvent_Update);
                 try
@@ -1021,7 +1018,7 @@ namespace Sytemex.V1.Domain
                 fileSystemImage.Update += new DFileSystemImage_EventHandler(FileSystemImage_Update);
                 // The file count is the denominator for import progress. This line must run before
                 // AddTree triggers the update callbacks.
-                _import_item_cnt = Directory.GetFiles(volumePathName, "*.*", SearchOption.AllDirectories).Length;
+                importItemCount = Directory.GetFiles(volumePathName, "*.*", SearchOption.AllDirectories).Length;
                 rootBuf.AddTree(volumePathName, false);
                 fileSystemImage.Update -= new DFileSystemImage_EventHandler(FileSystemImage_Update);
 
@@ -1032,7 +1029,7 @@ namespace Sytemex.V1.Domain
                     throw new DeviceException(ExceptionType.UserInterruptCreateIso);
                 }
                 fsImageStream = fileSystemImage.CreateResultImage().ImageStream;
-                System.Runtime.InteropServices.ComTypes.STATSTG stats;
+                STATSTG stats;
                 fsImageStream.Stat(out stats, 1);
 
                 if (!File.Exists(project.PathToCreateIso))

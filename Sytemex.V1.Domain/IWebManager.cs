@@ -9,8 +9,8 @@ namespace Sytemex.V1.Domain
         /// <summary>
         /// Assembly name, from which the running version can be compared against NewExeVersion.
         /// </summary>
-        System.Reflection.AssemblyName Name { get; }
-        System.Version NewExeVersion { get; }
+        AssemblyName Name { get; }
+        Version NewExeVersion { get; }
         Exception LastException { get; }
         String HomeUrl { get; }
         String DownloadLocation { get; }

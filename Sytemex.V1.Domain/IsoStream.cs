@@ -53,9 +53,9 @@ namespace Sytemex.V1.Domain
         {
         }
 
-        public void Stat(out System.Runtime.InteropServices.ComTypes.STATSTG pstatstg, int grfStatFlag)
+        public void Stat(out STATSTG pstatstg, int grfStatFlag)
         {
-            pstatstg = new System.Runtime.InteropServices.ComTypes.STATSTG();
+            pstatstg = new STATSTG();
             pstatstg.cbSize = fileStream.Length;
             pstatstg.type = 2;
         }

@@ -29,7 +29,7 @@ namespace Sytemex.V1.Domain
         }
         public string Size 
         { 
-           get { return Sytemex.V1.Base.Convector.Size2String(SizeInt); }
+           get { return Convector.Size2String(SizeInt); }
         }
         public long SizeInt
         {
@@ -49,7 +49,7 @@ namespace Sytemex.V1.Domain
             get
             {
                 if (TotalSizeInt == 0) return 100;
-                int result = (int)(100.0 * (((double)SizeInt + (double)UsedSize) / TotalSizeInt));
+                int result = (int)(100.0 * (((double)SizeInt + UsedSize) / TotalSizeInt));
                 if (result < 0) return 0;
                 if (result > 100) return 100;
                 return result;
@@ -152,7 +152,7 @@ namespace Sytemex.V1.Domain
         public long MaxSizeInt { get; set; }
         public string MaxSize 
         { 
-            get { return Sytemex.V1.Base.Convector.Size2String(MaxSizeInt); }
+            get { return Convector.Size2String(MaxSizeInt); }
         }
         public long FreeSpaceInt 
         { 
@@ -165,7 +165,7 @@ namespace Sytemex.V1.Domain
         }
         public string FreeSpace 
         { 
-            get { return Sytemex.V1.Base.Convector.Size2String(FreeSpaceInt); }
+            get { return Convector.Size2String(FreeSpaceInt); }
         }
         public long TotalSizeInt { get; set; }
         public bool isNeedCreateISO { get; set; }

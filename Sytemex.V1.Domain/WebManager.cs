@@ -30,10 +30,9 @@ namespace Sytemex.V1.Domain
                 if (Name == null)
                     return "";
                 var lang_iso = Config.Instance.langISO;
-                var res = lang_iso == "" ? 
+                return lang_iso == "" ? 
                     string.Format("http://{0}.vendorsite.example", product) : 
                     string.Format("http://{0}.vendorsite.example/{1}/", product, lang_iso);
-                return res;
             }
         }
 
@@ -44,10 +43,9 @@ namespace Sytemex.V1.Domain
                 if (Name == null)
                     return "";
                 var lang_iso = Config.Instance.langISO;
-                var res = lang_iso == "" ?
+                return lang_iso == "" ?
                     string.Format("http://{0}.vendorsite.example", product) : 
                     string.Format("http://{0}.vendorsite.example/{1}/support", product, lang_iso);
-                return res;
             }
         }
 
@@ -60,10 +58,9 @@ namespace Sytemex.V1.Domain
 
         public bool OpenHomeUrl()
         {
-            string url = HomeUrl;
             try
             {
-                Process.Start(url);
+                Process.Start(HomeUrl);
                 return true;
             }
             catch
@@ -74,10 +71,9 @@ namespace Sytemex.V1.Domain
 
         public bool OpenHelpUrl()
         {
-            string url = HelpUrl;
             try
             {
-                Process.Start(url);
+                Process.Start(HelpUrl);
                 return true;
             }
             catch
@@ -122,7 +118,7 @@ namespace Sytemex.V1.Domain
             (new System.Threading.Thread(DownloadNewVersion_Starter)).Start(this);
             return true;
         }
-        private static void DownloadNewVersion_Starter(System.Object param)
+        private static void DownloadNewVersion_Starter(object param)
         {
             WebManager w = (WebManager)param;
             w.DownloadNewVersion();
@@ -145,8 +141,7 @@ namespace Sytemex.V1.Domain
                             webc.DownloadFile(newExePath, DownloadLocation);
                             if (File.Exists(DownloadLocation))
                             {
-                                FileInfo f_info = new FileInfo(DownloadLocation);
-                                if (total == f_info.Length)
+                                if (total == new FileInfo(DownloadLocation).Length)
                                 {
                                     return true;
                                 }
