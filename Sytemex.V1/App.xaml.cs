@@ -60,7 +60,7 @@ namespace Sytemex.V1
         {
             var theme = new ResourceDictionary
                         {
-                            Source = new Uri(string.Format("/Sytemex.V1;component/src/Themes/{0}.xaml", ThemeList.Themes[idx].Path), UriKind.Relative)
+                            Source = new Uri(string.Format("/Sytemex.V1;component/Themes/{0}.xaml", ThemeList.Themes[idx].Path), UriKind.Relative)
                         };
             var dictionaries = Current.Resources.MergedDictionaries;
             if (dictionaries.Count == 0)
