@@ -29,7 +29,7 @@ namespace Sytemex.V1
         /// <summary> Основное окно приложения. </summary>
         private readonly ISytemexFreeBurningStudio SytemexApplication;
 
-        private readonly DispatcherTimer Timer2;
+        private readonly DispatcherTimer DiscPollTimer;
 
         /// <summary> Таймер. </summary>
         private readonly DispatcherTimer IconTimer;
@@ -49,7 +49,6 @@ namespace Sytemex.V1
         /// В диске есть сессия? (запущен BD Empty то и это основное)
         private bool disk_state;
 
-        private bool _refreshing;
         private string _lastMessage;
         private int _errors;
         private bool is_cancel;
@@ -183,13 +182,13 @@ namespace Sytemex.V1
             Timer.Interval = new TimeSpan(0, 0, 0, 0, 100);
             Timer.Tick += TimerRefreshDiscInfo_Tick;
 
-            Timer2 = new DispatcherTimer();
-            Timer2.Interval = new TimeSpan(0, 0, 2);
-            Timer2.Tick += Timer2_Tick;
+            DiscPollTimer = new DispatcherTimer();
+            DiscPollTimer.Interval = new TimeSpan(0, 0, 2);
+            DiscPollTimer.Tick += DiscPollTimer_Tick;
 
             // Project size and rate are shown at once only in the Default state. Other states get
             // their values from RefreshAll.
-            if ((ApplicationStateKind)SytemexApplication.ApplicationState == ApplicationStateKind.Default)
+            if (SytemexApplication.ApplicationState == ApplicationStateKind.Default)
             {
                 ProgressSize = SytemexApplication.ActiveProject.Size;
                 ProgressRate = SytemexApplication.ActiveProject.Rate;
@@ -207,7 +206,7 @@ namespace Sytemex.V1
 
             RefreshAll();
 
-            Timer2.Start();
+            DiscPollTimer.Start();
             IconTimer.Start();
         }
 
@@ -338,7 +337,7 @@ namespace Sytemex.V1
             // LastState is set before switching so the OnClosing that follows does not exit the
             // application.
             ApplicationState = ApplicationStateKind.LastState;
-            Timer2.Stop();
+            DiscPollTimer.Stop();
 
             if (SelectedCommandType == CommandKind.CreateIsoFile)
             {
@@ -361,7 +360,7 @@ namespace Sytemex.V1
             if (ApplicationState == ApplicationStateKind.LastState)
             {
                 base.OnClosing(e);
-                Timer2.Stop();
+                DiscPollTimer.Stop();
                 IconTimer.Stop();
                 trayIcon.Visible = false;
                 trayIcon.ContextMenuStrip.Dispose();
@@ -379,7 +378,7 @@ namespace Sytemex.V1
             }
         }
 
-        private void btMinimaze_Click(object sender, RoutedEventArgs e)
+        private void btMinimize_Click(object sender, RoutedEventArgs e)
         {
             WindowState = WindowState.Minimized;
             Hide();
@@ -516,9 +515,9 @@ namespace Sytemex.V1
             // reported here as window messages rather than to another window.
             SytemexApplication.ActiveProject.Handle = window.Handle;
         }
-        private void Timer2_Tick(object sender, EventArgs e)
+        private void DiscPollTimer_Tick(object sender, EventArgs e)
         {
-            // Timer2 polls every 2 seconds. When an import target drive is chosen, it becomes the
+            // DiscPollTimer polls every 2 seconds. When an import target drive is chosen, it becomes the
             // active drive and Timer runs the import check.
             if (SytemexApplication.ApplicationState == ApplicationStateKind.ReadyToImport && SytemexApplication.ActiveProject.DeviceForImport != null && SytemexApplication.ActiveProject.DeviceForImport != SytemexApplication.ActiveDevice)
             {
@@ -530,23 +529,23 @@ namespace Sytemex.V1
                 if ((SytemexApplication.ApplicationState != ApplicationStateKind.BurningIsStarted) && (SytemexApplication.ApplicationState != ApplicationStateKind.Disc2ISO) && (SytemexApplication.ApplicationState != ApplicationStateKind.ErasingIsStarted) && (SytemexApplication.ActiveDevice != null) && (disk_state != SytemexApplication.ActiveDevice.HasDisc()))
                 {
 
-                    // Timer2 is paused during the handling so a slow media check cannot overlap
+                    // DiscPollTimer is paused during the handling so a slow media check cannot overlap
                     // the next tick. It is restarted on every path.
-                    Timer2.Stop();
+                    DiscPollTimer.Stop();
                     // When a disc appears where there was none, the state first moves to
                     // ReadyForWriting only. The full refresh happens on a later tick, because
                     // disk_state is left false.
                     if ((!disk_state) && (ApplicationState != ApplicationStateKind.ReadyForWriting))
                     {
                         ApplicationState = ApplicationStateKind.ReadyForWriting;
-                        Timer2.Start();
+                        DiscPollTimer.Start();
                         disk_state = false;
                     }
                     else
                     {
                         RefreshAll();
                         
-                        Timer2.Start();
+                        DiscPollTimer.Start();
                         if (SytemexApplication.ApplicationState == ApplicationStateKind.ReadyToImport)
                         {
                             ProgressRate = 0;
@@ -580,14 +579,12 @@ namespace Sytemex.V1
         private void TimerRefreshDiscInfo_Tick(object sender, EventArgs e)
         {
             // Timer works as a one-shot: each tick stops it, and it is started again only by
-            // Timer2_Tick or by WndProc after an erase.
+            // DiscPollTimer_Tick or by WndProc after an erase.
             Timer.Stop();
 
-            _refreshing = true;
             if (SytemexApplication.ApplicationState != ApplicationStateKind.ReadyToImport && SytemexApplication.ApplicationState != ApplicationStateKind.Finished)
             {
                 RefreshAll();
-                _refreshing = false;
             }
             else
             {
@@ -600,8 +597,7 @@ namespace Sytemex.V1
                         // The image must exist at PathToWriteIso, because FileInfo.Length throws
                         // for a missing file. Its length in bytes is compared with the free space
                         // on the target disc.
-                        var fileInfo = new FileInfo(SytemexApplication.ActiveProject.PathToWriteIso);
-                        long fileLength = fileInfo.Length;
+                        long fileLength = new FileInfo(SytemexApplication.ActiveProject.PathToWriteIso).Length;
                         SytemexApplication.ActiveProject.DeviceForImport.DetectMedia();
                         // An erasable disc whose free space differs from its total size already
                         // holds data. The user is asked to erase it, and the disc is ejected if
@@ -619,7 +615,6 @@ namespace Sytemex.V1
                             else
                             {
                                 SytemexApplication.ActiveProject.DeviceForImport.Pull();
-                                _refreshing = false;
                                 return;
                             }
                         }
@@ -633,14 +628,12 @@ namespace Sytemex.V1
                                 {
                                     SytemexApplication.ActiveProject.DeviceForImport.Pull();
                                     WPFUIHelper.ShowMessage(Sytemex.V1.Properties.Resources.Warning, Sytemex.V1.Properties.Resources.NeedEmptyDisc, this, messageBoxButton: 2);
-                                    _refreshing = false;
                                     return;
                                 }
                                 else
                                 {
-                                    ApplicationState = Base.ApplicationStateKind.BurningIsStarted;
+                                    ApplicationState = ApplicationStateKind.BurningIsStarted;
                                     SytemexApplication.ActiveProject.DeviceForImport.ISO2Disc_Thread(SytemexApplication.ActiveProject);
-                                    _refreshing = false;
                                     return;
                                 }
                             }
@@ -653,11 +646,9 @@ namespace Sytemex.V1
                             }
                     }
                     ApplicationState = ApplicationStateKind.ReadyToImport;
-                    _refreshing = false;
                 }
                 else
                 {
-                    _refreshing = false;
                     ApplicationState = SytemexApplication.ApplicationState;
                 }
             }
@@ -778,7 +769,7 @@ namespace Sytemex.V1
                                 }
                             }
                             // The finished state is copied to the application, so other windows
-                            // and Timer2_Tick see it. The counters are reset for the next run.
+                            // and DiscPollTimer_Tick see it. The counters are reset for the next run.
                             SytemexApplication.ApplicationState = ApplicationState;
                             _errors = 0;
                             is_cancel = false;
@@ -810,10 +801,10 @@ namespace Sytemex.V1
         {
             base.OnMouseLeftButtonDown(e);
 
-            double mousPosition = e.GetPosition(this).X;
+            double mousePosition = e.GetPosition(this).X;
             // Only presses at x of 295 or more start a window drag. Presses further left go to the
             // controls.
-            if (mousPosition >= 295)
+            if (mousePosition >= 295)
             {
                 DragMove();
             }

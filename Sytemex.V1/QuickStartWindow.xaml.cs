@@ -28,8 +28,8 @@ namespace Sytemex.V1
 		public static readonly DependencyProperty SelectedSourceDeviceProperty =
 			DependencyProperty.Register("SelectedSourceDevice", typeof (IDevice), typeof (QuickStartWindow), new PropertyMetadata());
 
-		public static readonly DependencyProperty SelectedTargerDeviceProperty =
-			DependencyProperty.Register("SelectedTargerDevice", typeof (IDevice), typeof (QuickStartWindow), new PropertyMetadata());
+		public static readonly DependencyProperty SelectedTargetDeviceProperty =
+			DependencyProperty.Register("SelectedTargetDevice", typeof (IDevice), typeof (QuickStartWindow), new PropertyMetadata());
 
 		public static readonly DependencyProperty DevicesProperty = DependencyProperty.Register("Devices",
 				typeof (IEnumerable<IDevice>), typeof (QuickStartWindow), new PropertyMetadata());
@@ -75,10 +75,10 @@ namespace Sytemex.V1
 			set { SetValue(SelectedSourceDeviceProperty, value); }
 		}
 
-		public IDevice SelectedTargerDevice
+		public IDevice SelectedTargetDevice
 		{
-			get { return (IDevice) GetValue(SelectedTargerDeviceProperty); }
-			set { SetValue(SelectedTargerDeviceProperty, value); }
+			get { return (IDevice) GetValue(SelectedTargetDeviceProperty); }
+			set { SetValue(SelectedTargetDeviceProperty, value); }
 		}
 
 		public string PathToIsoFile
@@ -146,20 +146,20 @@ namespace Sytemex.V1
 
 		private static void OnTwitterButtonClick(object sender, ExecutedRoutedEventArgs e)
 		{
-			var webMenager = new WebManager(Application.ResourceAssembly.GetName());
-			webMenager.OpenTwitter();
+			var webManager = new WebManager(Application.ResourceAssembly.GetName());
+			webManager.OpenTwitter();
 		}
 
 		private static void OnFaceBookButtonClick(object sender, ExecutedRoutedEventArgs e)
 		{
-			var webMenager = new WebManager(Application.ResourceAssembly.GetName());
-			webMenager.OpenFaceBook();
+			var webManager = new WebManager(Application.ResourceAssembly.GetName());
+			webManager.OpenFaceBook();
 		}
 
 		private static void OnYouTubeButtonClick(object sender, ExecutedRoutedEventArgs e)
 		{
-			var webMenager = new WebManager(Application.ResourceAssembly.GetName());
-			webMenager.OpenYouTube();
+			var webManager = new WebManager(Application.ResourceAssembly.GetName());
+			webManager.OpenYouTube();
 		}
 
 		private void OnISO_OptionsClick(object sender, ExecutedRoutedEventArgs e)
@@ -190,8 +190,8 @@ namespace Sytemex.V1
 
 		private void Help_Click(object sender, RoutedEventArgs e)
 		{
-			var webMenager = new WebManager(Application.ResourceAssembly.GetName());
-			if (!webMenager.OpenHelpUrl())
+			var webManager = new WebManager(Application.ResourceAssembly.GetName());
+			if (!webManager.OpenHelpUrl())
 			{
 				WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.ErrorOpenWebService, this, WPFUIHelper.OkOrCancel.OK);
 			}
@@ -231,7 +231,7 @@ namespace Sytemex.V1
 			if (Devices.Count() > 0)
 			{
 				SelectedSourceDevice = Devices.First();
-				SelectedTargerDevice = Devices.First();
+				SelectedTargetDevice = Devices.First();
 			}
 			ApplicationState = ApplicationStateKind.CopyCdDvd;
 		}
@@ -309,7 +309,7 @@ namespace Sytemex.V1
 						break;
 					}
 				}
-				if (SelectedTargerDevice.Type == DiscKind.File)
+				if (SelectedTargetDevice.Type == DiscKind.File)
 				{
 					while (string.IsNullOrEmpty(SytemexApplication.ActiveProject.PathToCreateIso))
 					{
@@ -329,27 +329,27 @@ namespace Sytemex.V1
 				}
 				else
 				{
-					if (SelectedTargerDevice != SelectedSourceDevice)
+					if (SelectedTargetDevice != SelectedSourceDevice)
 					{
-						while (!SelectedTargerDevice.DiscInserted && SelectedTargerDevice.Type != DiscKind.File)
+						while (!SelectedTargetDevice.DiscInserted && SelectedTargetDevice.Type != DiscKind.File)
 						{
 							if (!WPFUIHelper.ShowDialog(Properties.Resources.Warning, Properties.Resources.NeedInsertDisk2, this, WPFUIHelper.OkOrCancel.Warning))
 							{
 								return;
 							}
 						}
-						SelectedTargerDevice.DetectMedia();
-						if (!SelectedTargerDevice.Erasable && (SelectedTargerDevice.AvailableSizeInt != SelectedTargerDevice.SizeInt))
+						SelectedTargetDevice.DetectMedia();
+						if (!SelectedTargetDevice.Erasable && (SelectedTargetDevice.AvailableSizeInt != SelectedTargetDevice.SizeInt))
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.TargetDiscNotEmpty, this, WPFUIHelper.OkOrCancel.Warning);
 							return;
 						}
-						if (SelectedTargerDevice.SizeInt < SelectedSourceDevice.OccupiedSpaceInt)
+						if (SelectedTargetDevice.SizeInt < SelectedSourceDevice.OccupiedSpaceInt)
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.TargetDiscNotEnoughSpace, this, WPFUIHelper.OkOrCancel.Warning);
 							return;
 						}
-						if (SelectedTargerDevice.Erasable && (SelectedTargerDevice.AvailableSizeInt != SelectedTargerDevice.SizeInt))
+						if (SelectedTargetDevice.Erasable && (SelectedTargetDevice.AvailableSizeInt != SelectedTargetDevice.SizeInt))
 						{
 							if (!WPFUIHelper.ShowDialog(Properties.Resources.Warning, Properties.Resources.DiscIsNotEmptyErase, this, WPFUIHelper.OkOrCancel.Warning))
 							{
@@ -370,8 +370,8 @@ namespace Sytemex.V1
 						{
 							return;
 						}
-						long MinSize = (SelectedSourceDevice.SizeInt) - (SelectedSourceDevice.AvailableSizeInt);
-						if ((long)Convector.getFreeSpace(dir) < MinSize)
+						long minSize = (SelectedSourceDevice.SizeInt) - (SelectedSourceDevice.AvailableSizeInt);
+						if ((long)Convector.getFreeSpace(dir) < minSize)
 						{
 							WPFUIHelper.ShowMessage(Properties.Resources.Error, Properties.Resources.NotEnoughSpace, this, WPFUIHelper.OkOrCancel.OK);
 							return;
@@ -383,14 +383,14 @@ namespace Sytemex.V1
 					}
 					Config.Instance.tempDir = dir;
 				}
-				if (SelectedSourceDevice.Type != DiscKind.File && SelectedTargerDevice.Type != DiscKind.File)
+				if (SelectedSourceDevice.Type != DiscKind.File && SelectedTargetDevice.Type != DiscKind.File)
 				{
 					SytemexApplication.ActiveProject.PathToCreateIso = Config.Instance.tempDir + "\\" + Path.GetRandomFileName();
 					File.Create(SytemexApplication.ActiveProject.PathToCreateIso).Dispose();
 					SytemexApplication.ActiveProject.PathToWriteIso = SytemexApplication.ActiveProject.PathToCreateIso;
 					SytemexApplication.ActiveDevice = SelectedSourceDevice;
-					SytemexApplication.ActiveProject.DeviceForImport = SelectedTargerDevice;
-					if (SelectedSourceDevice == SelectedTargerDevice)
+					SytemexApplication.ActiveProject.DeviceForImport = SelectedTargetDevice;
+					if (SelectedSourceDevice == SelectedTargetDevice)
 					{
 						SytemexApplication.ActiveProject.EjectWhenFinished = true;
 					}
@@ -404,7 +404,7 @@ namespace Sytemex.V1
 					SytemexApplication.ActiveDevice.Disc2ISO_Thread(SytemexApplication.ActiveProject);
 					SytemexApplication.ShowCompactMode();
 				}
-				else if (SelectedSourceDevice.Type == DiscKind.File && SelectedTargerDevice.Type == DiscKind.File)
+				else if (SelectedSourceDevice.Type == DiscKind.File && SelectedTargetDevice.Type == DiscKind.File)
 				{
 					try
 					{
@@ -419,7 +419,7 @@ namespace Sytemex.V1
 				}
 				else
 				{
-					if (SelectedSourceDevice.Type == DiscKind.File && SelectedTargerDevice.Type != DiscKind.File)
+					if (SelectedSourceDevice.Type == DiscKind.File && SelectedTargetDevice.Type != DiscKind.File)
 					{
 						SytemexApplication.ActiveCommand = new Command
 						                                   {
@@ -428,12 +428,12 @@ namespace Sytemex.V1
 						                                   };
 						SytemexApplication.ApplicationState = ApplicationStateKind.Copying;
 						ApplicationState = ApplicationStateKind.Exit;
-						SytemexApplication.ActiveDevice = SelectedTargerDevice;
+						SytemexApplication.ActiveDevice = SelectedTargetDevice;
 						SytemexApplication.ActiveProject.DeviceForImport = null;
 						SytemexApplication.ActiveDevice.ISO2Disc_Thread(SytemexApplication.ActiveProject);
 						SytemexApplication.ShowCompactMode();
 					}
-					else if (SelectedSourceDevice.Type != DiscKind.File && SelectedTargerDevice.Type == DiscKind.File)
+					else if (SelectedSourceDevice.Type != DiscKind.File && SelectedTargetDevice.Type == DiscKind.File)
 					{
 						SytemexApplication.ActiveCommand = new Command
 						                                   {
