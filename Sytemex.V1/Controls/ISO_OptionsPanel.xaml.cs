@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Input;
-using Sytemex;
 using Sytemex.V1.Domain;
 
 namespace Sytemex.V1.Controls
@@ -18,18 +17,18 @@ namespace Sytemex.V1.Controls
         /// name; bindings must use "TypesList".
         /// </summary>
         public static readonly DependencyProperty TypeDevicesProperty =
-			DependencyProperty.Register("TypesList", typeof(System.Collections.Generic.IEnumerable<Sytemex.V1.Domain.ITypeDevice>), typeof(Sytemex.V1.Controls.ISO_OptionsPanel), new PropertyMetadata());
+			DependencyProperty.Register("TypesList", typeof(IEnumerable<ITypeDevice>), typeof(ISO_OptionsPanel), new PropertyMetadata());
 
-		public System.Collections.Generic.IEnumerable<Sytemex.V1.Domain.ITypeDevice> TypesList
+		public IEnumerable<ITypeDevice> TypesList
 		{
-			get { return (System.Collections.Generic.IEnumerable<Sytemex.V1.Domain.ITypeDevice>)GetValue(TypeDevicesProperty); }
+			get { return (IEnumerable<ITypeDevice>)GetValue(TypeDevicesProperty); }
 			set { SetValue(TypeDevicesProperty, value); }
 		}
         /// <summary>
         /// Any change of the path enables the OK button through OnPathChanged.
         /// </summary>
         public static readonly DependencyProperty PathToIsoFileProperty =
-          DependencyProperty.Register("PathToIsoFile", typeof(string), typeof(Sytemex.V1.Controls.ISO_OptionsPanel), new PropertyMetadata(string.Empty, OnPathChanged));
+          DependencyProperty.Register("PathToIsoFile", typeof(string), typeof(ISO_OptionsPanel), new PropertyMetadata(string.Empty, OnPathChanged));
 
         public string PathToIsoFile
         {
@@ -43,10 +42,10 @@ namespace Sytemex.V1.Controls
 			
 			// Copies each listed type into a new TypeDevice so the combo box gets its own items
 			// instead of the shared ListTypes entries.
-			var newList = new System.Collections.Generic.List<Sytemex.V1.Domain.ITypeDevice>();
-			foreach(Sytemex.V1.Domain.TypeDeviceKind dev in Sytemex.V1.Domain.TypeDeviceList.ListTypes)
+			var newList = new List<ITypeDevice>();
+			foreach(TypeDeviceKind dev in TypeDeviceList.ListTypes)
 			{
-				newList.Add(new Sytemex.V1.Domain.TypeDevice() { Name = dev.Name, id = dev.id, Length = dev.Length });
+				newList.Add(new TypeDevice() { Name = dev.Name, id = dev.id, Length = dev.Length });
 			}
 
 			this.TypesList = newList;
@@ -78,14 +77,14 @@ namespace Sytemex.V1.Controls
 
 	    private void OKButton_Click(object sender, RoutedEventArgs e)
 	    {
-            Sytemex.V1.Domain.Config.Instance.tempDir = PathToIsoFile;
+            Config.Instance.tempDir = PathToIsoFile;
             // Value throws if IsChecked is null, which happens only when the check box is
             // three-state.
-            Sytemex.V1.Domain.Config.Instance.useDefPath = cbDefaultPathISO.IsChecked.Value;
-            Sytemex.V1.Domain.Config.Instance.devTypeIdx = TypeDeviceCombo.SelectedIndex;
+            Config.Instance.useDefPath = cbDefaultPathISO.IsChecked.Value;
+            Config.Instance.devTypeIdx = TypeDeviceCombo.SelectedIndex;
             // The values are written to Config before Save, so Save persists this dialog's
             // choices.
-            Sytemex.V1.Domain.Config.Instance.Save();
+            Config.Instance.Save();
 
             Close_Click(null, null); // Hide Buttons
 	    }
@@ -99,7 +98,7 @@ namespace Sytemex.V1.Controls
 		{
             // Each time the panel becomes visible, OK starts disabled until the path, check box or
             // selection changes.
-            if ((bool)e.NewValue == true)
+            if ((bool)e.NewValue)
             {
                 this.btOk.IsEnabled = false;
             }
@@ -117,19 +116,19 @@ namespace Sytemex.V1.Controls
 
         private static void OnTwitterButtonClick(object sender, ExecutedRoutedEventArgs e)
         {
-            var manager = new WebManager(System.Windows.Application.ResourceAssembly.GetName());
+            var manager = new WebManager(Application.ResourceAssembly.GetName());
             manager.OpenTwitter();
         }
 
         private static void OnFaceBookButtonClick(object sender, ExecutedRoutedEventArgs e)
         {
-            var manager = new WebManager(System.Windows.Application.ResourceAssembly.GetName());
+            var manager = new WebManager(Application.ResourceAssembly.GetName());
             manager.OpenFaceBook();
         }
 
         private static void OnYouTubeButtonClick(object sender, ExecutedRoutedEventArgs e)
         {
-            var manager = new WebManager(System.Windows.Application.ResourceAssembly.GetName());
+            var manager = new WebManager(Application.ResourceAssembly.GetName());
             manager.OpenYouTube();
         }
     }

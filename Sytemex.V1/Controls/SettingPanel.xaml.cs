@@ -13,7 +13,7 @@ namespace Sytemex.V1.Controls {
     /// </summary>
     public partial class SettingPanel : UserControl {
         /// <summary>
-        /// Langueges dependency property
+        /// Languages dependency property
         /// </summary>
         public static readonly DependencyProperty LanguagesProperty =
             DependencyProperty.Register("LanguagesList", typeof(IEnumerable<ILanguages>), typeof(SettingPanel), new PropertyMetadata());
@@ -24,7 +24,7 @@ namespace Sytemex.V1.Controls {
         /// </summary>
         public SettingPanel() {
             this.InitializeComponent();
-            VersLabel.Text = string.Format(Sytemex.V1.Properties.Resources.ver, System.Reflection.Assembly.GetExecutingAssembly().GetName().Version);
+            VersLabel.Text = string.Format(Sytemex.V1.Properties.Resources.ver, Assembly.GetExecutingAssembly().GetName().Version);
             string s = Sytemex.V1.Properties.Resources.AboutText;
             // Except for Thai, the about text is cut after its second period, searching from index
             // 1; "One. Two. Three." becomes "One. Two.". With fewer than two periods, i ends as
@@ -59,7 +59,7 @@ namespace Sytemex.V1.Controls {
             LangCombo.SelectedIndex = LangList.Languages.FindIndex(element => element.ISOCode == Config.Instance.langISO);
             // old_lang is the index at opening; OK compares against it to decide on the restart
             // notice.
-            old_lang = lang2 = LangCombo.SelectedIndex;
+            old_lang = LangCombo.SelectedIndex;
             }  
              {
             List<IThemes> list = new List<IThemes>();
@@ -74,34 +74,23 @@ namespace Sytemex.V1.Controls {
             // The saved index is used as is, so ThemeCombo must keep the order of
             // ThemeList.Themes.
             ThemeCombo.SelectedIndex = Config.Instance.theme_idx;
-            // old_theme is the committed theme, theme2 the last one applied as a preview.
-            old_theme = theme2 = ThemeCombo.SelectedIndex;
+            // old_theme is the committed theme, previewTheme the last one applied as a preview.
+            old_theme = previewTheme = ThemeCombo.SelectedIndex;
             }
 
             // These link the commands set on the three buttons in XAML to their handlers; a
             // command changed on one side must change on the other.
-            CommandBinding cmdbinding_twitter = new CommandBinding(
-                        NavigationCommands.GoToPage,
-                        OnTwitterButtonClick);
-
-            CommandBinding cmdbinding_facebook = new CommandBinding(
-                 NavigationCommands.FirstPage, OnFaceBookButtonClick);
-
-            CommandBinding cmdbinding_youtube = new CommandBinding(
-                 NavigationCommands.LastPage, OnYouTubeButtonClick);
-
-            this.CommandBindings.Add(cmdbinding_twitter);
-            this.CommandBindings.Add(cmdbinding_facebook);
-            this.CommandBindings.Add(cmdbinding_youtube);
+            this.CommandBindings.Add(new CommandBinding(NavigationCommands.GoToPage, OnTwitterButtonClick));
+            this.CommandBindings.Add(new CommandBinding(NavigationCommands.FirstPage, OnFaceBookButtonClick));
+            this.CommandBindings.Add(new CommandBinding(NavigationCommands.LastPage, OnYouTubeButtonClick));
             if (Config.Instance.langISO == "vi") ThemeCombo.FontSize = 10;
             }
 
         private int old_theme;
-        private int theme2;
+        private int previewTheme;
         private int old_lang;
-        private int lang2;
         /// <summary>
-        /// Langueges property
+        /// Languages property
         /// </summary>
         public IEnumerable<ILanguages> LanguagesList
             {
@@ -180,14 +169,14 @@ namespace Sytemex.V1.Controls {
             }
 
         private void GoToWebsite_Click(object sender, RoutedEventArgs e) {
-            WebManager WM = new WebManager(Application.ResourceAssembly.GetName());
-            WM.OpenHomeUrl();
+            var webManager = new WebManager(Application.ResourceAssembly.GetName());
+            webManager.OpenHomeUrl();
             }
 
         private void Help_Click(object sender, RoutedEventArgs e) {
-            WebManager WM = new WebManager(Application.ResourceAssembly.GetName());
+            var webManager = new WebManager(Application.ResourceAssembly.GetName());
             // OpenHelpUrl reports failure by returning false; only this button shows an error.
-            if (!WM.OpenHelpUrl()) {
+            if (!webManager.OpenHelpUrl()) {
                 WPFUIHelper.ShowMessage(Sytemex.V1.Properties.Resources.Error, Sytemex.V1.Properties.Resources.ErrorOpenWebService, null, 1);
                 }
             }
@@ -196,18 +185,18 @@ namespace Sytemex.V1.Controls {
         /// Static, as the handlers use no panel state.
         /// </summary>
         private static void OnTwitterButtonClick(object sender, ExecutedRoutedEventArgs e) {
-            WebManager WM = new WebManager(Application.ResourceAssembly.GetName());
-            WM.OpenTwitter();
+            var webManager = new WebManager(Application.ResourceAssembly.GetName());
+            webManager.OpenTwitter();
             }
 
         private static void OnFaceBookButtonClick(object sender, ExecutedRoutedEventArgs e) {
-            WebManager WM = new WebManager(Application.ResourceAssembly.GetName());
-            WM.OpenFaceBook();
+            var webManager = new WebManager(Application.ResourceAssembly.GetName());
+            webManager.OpenFaceBook();
             }
 
         private static void OnYouTubeButtonClick(object sender, ExecutedRoutedEventArgs e) {
-            WebManager WM = new WebManager(Application.ResourceAssembly.GetName());
-            WM.OpenYouTube();
+            var webManager = new WebManager(Application.ResourceAssembly.GetName());
+            webManager.OpenYouTube();
             }
 
         /// <summary>
@@ -216,8 +205,8 @@ namespace Sytemex.V1.Controls {
         /// </summary>
         private void Combo_SelectionChanged(object sender, SelectionChangedEventArgs e) {
             btOk.IsEnabled = true;
-            if(ThemeCombo.SelectedIndex != theme2&&ThemeCombo.SelectedItem != null){
-                theme2 = ThemeCombo.SelectedIndex;
+            if(ThemeCombo.SelectedIndex != previewTheme&&ThemeCombo.SelectedItem != null){
+                previewTheme = ThemeCombo.SelectedIndex;
                 SytemexFreeBurningStudio.setTheme(ThemeCombo.SelectedIndex);
                 // Forces a synchronous layout pass so the panel shows the new theme right away.
                 xSettingPanel.UpdateLayout();
