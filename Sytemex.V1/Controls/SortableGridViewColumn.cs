@@ -1,7 +1,3 @@
-using System.Windows;
-using System.Windows.Controls;
-using Sytemex.V1.Base;
-
 namespace Sytemex.V1.Controls {
     using System.Windows;
     using System.Windows.Controls;
