@@ -517,8 +517,8 @@ namespace Sytemex.V1
         }
         private void DiscPollTimer_Tick(object sender, EventArgs e)
         {
-            // DiscPollTimer polls every 2 seconds. When an import target drive is chosen, it becomes the
-            // active drive and Timer runs the import check.
+            // DiscPollTimer polls every 2 seconds. When an import target drive is chosen, it becomes
+            // the active drive and Timer runs the import check.
             if (SytemexApplication.ApplicationState == ApplicationStateKind.ReadyToImport && SytemexApplication.ActiveProject.DeviceForImport != null && SytemexApplication.ActiveProject.DeviceForImport != SytemexApplication.ActiveDevice)
             {
                 SytemexApplication.ActiveDevice = SytemexApplication.ActiveProject.DeviceForImport;
@@ -529,8 +529,8 @@ namespace Sytemex.V1
                 if ((SytemexApplication.ApplicationState != ApplicationStateKind.BurningIsStarted) && (SytemexApplication.ApplicationState != ApplicationStateKind.Disc2ISO) && (SytemexApplication.ApplicationState != ApplicationStateKind.ErasingIsStarted) && (SytemexApplication.ActiveDevice != null) && (disk_state != SytemexApplication.ActiveDevice.HasDisc()))
                 {
 
-                    // DiscPollTimer is paused during the handling so a slow media check cannot overlap
-                    // the next tick. It is restarted on every path.
+                    // DiscPollTimer is paused during the handling so a slow media check cannot
+                    // overlap the next tick. It is restarted on every path.
                     DiscPollTimer.Stop();
                     // When a disc appears where there was none, the state first moves to
                     // ReadyForWriting only. The full refresh happens on a later tick, because
@@ -769,7 +769,8 @@ namespace Sytemex.V1
                                 }
                             }
                             // The finished state is copied to the application, so other windows
-                            // and DiscPollTimer_Tick see it. The counters are reset for the next run.
+                            // and DiscPollTimer_Tick see it. The counters are reset for the next
+                            // run.
                             SytemexApplication.ApplicationState = ApplicationState;
                             _errors = 0;
                             is_cancel = false;
